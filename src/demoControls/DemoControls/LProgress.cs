@@ -276,6 +276,7 @@ namespace DemoControls
             {
                 lPBar_Child.L_ProgressMode = ProgressMode.Unknown;
                 lPBar_Child.L_ProgressStyle = ProgressStyle.Helical;
+                lPBar_Child.L_StartWave();
             }
         }
         private void ToDoWork()
