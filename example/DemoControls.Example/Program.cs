@@ -10,9 +10,9 @@ namespace DemoControls.Example
     /// </summary>
     public class MainForm : Form
     {
-        private NumericUpDown nud_Value = new NumericUpDown { Location = new Point(12, 12), Value = 40 };
-        private LProgressBar lPBar_Bar = new LProgressBar { Location = new Point(12, 44), Size = new Size(260, 24), L_ProgressText = ProgressText.Percent, L_Value = 40 };
-        private LProgressBar lPBar_Pie = new LProgressBar { Location = new Point(12, 80), Size = new Size(64, 64), L_ProgressType = ProgressType.Pie, L_ProgressText = ProgressText.Percent, L_Value = 40 };
+        private NumericUpDown nud_Value = new NumericUpDown { Location = new Point(12, 12) };
+        private LProgressBar lPBar_Bar = new LProgressBar { Location = new Point(12, 44), Size = new Size(260, 24), L_ProgressText = ProgressText.Percent };
+        private LProgressBar lPBar_Pie = new LProgressBar { Location = new Point(12, 80), Size = new Size(64, 64), L_ProgressType = ProgressType.Pie, L_ProgressText = ProgressText.Percent };
         private LProgressBar lPBar_Wave = new LProgressBar { Location = new Point(88, 100), Size = new Size(184, 24), L_ProgressMode = ProgressMode.Unknown };
         private LLabel lbl_Tip = new LLabel { Location = new Point(12, 156), Size = new Size(260, 20), AutoEllipsis = true, Text = "这是一段很长很长的文本，标签放不下时以省略号结尾" };
         private Button btn_Run = new Button { Location = new Point(12, 186), Size = new Size(100, 28), Text = "运行" };
@@ -24,6 +24,7 @@ namespace DemoControls.Example
             ClientSize = new Size(284, 226);
             Controls.AddRange(new Control[] { nud_Value, lPBar_Bar, lPBar_Pie, lPBar_Wave, lbl_Tip, btn_Run, lbl_Result });
             nud_Value.ValueChanged += (s, e) => lPBar_Bar.L_Value = lPBar_Pie.L_Value = (int)nud_Value.Value;
+            nud_Value.Value = 40;
             btn_Run.Click += btn_Run_Click;
             lPBar_Wave.L_StartWave();
         }

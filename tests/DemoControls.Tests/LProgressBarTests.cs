@@ -47,8 +47,9 @@ namespace DemoControls.Tests
             LProgressBar bar = pBar(ProgressType.Bar);
             bar.L_Value = 100;
             bar.L_ProgressStyle = ProgressStyle.Blocks;
-            Assert.True(Draw.Is(Draw.Of(bar), 5, 20, Color.Red));
-            Assert.False(Draw.Is(Draw.Of(bar), 12, 20, Color.Red));
+            Bitmap blocks = Draw.Of(bar);
+            Assert.True(Draw.Is(blocks, 5, 20, Color.Red));
+            Assert.False(Draw.Is(blocks, 12, 20, Color.Red));
             bar.L_ProgressStyle = ProgressStyle.BlocksToContinuous;
             Assert.True(Draw.Is(Draw.Of(bar), 12, 20, Color.Red));
             bar.L_Value = 50;
