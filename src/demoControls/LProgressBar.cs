@@ -309,7 +309,7 @@ namespace DemoControls
             if (drawMargin < 0) drawMargin = 0;
             bool sizeEnabled = _SurroundLineSize > 0;
             bool shrinkEnabled = _ShrinkSize * 2 < Math.Min(Width, Height);
-            float surroundLineSize = Convert.ToSingle(_SurroundLineSize);
+            float surroundLineSize = _SurroundLineSize;
             RectangleF shrinkRect = new RectangleF(_ShrinkSize, _ShrinkSize, Width - 1 - _ShrinkSize * 2, Height - 1 - _ShrinkSize * 2);
             RectangleF surroundLineRect = new RectangleF(surroundLineSize / 2, surroundLineSize / 2, Width - 1 - surroundLineSize, Height - 1 - surroundLineSize);
             float arcSize = _ArcSize > 0 ? _ArcSize : Width / 10;
@@ -319,7 +319,7 @@ namespace DemoControls
             SolidBrush textBrush = new SolidBrush(_TextColor);
             Pen surroundLinePen = new Pen(_SurroundLineColor, surroundLineSize);
             Pen arcPen = new Pen(L_SliderColor, arcSize);
-            float swingWidth = Convert.ToSingle(zoomWidth) / 5;
+            float swingWidth = zoomWidth / 5;
             if (_ProgressType != ProgressType.Bar)
             {
                 swingWidth = 72;
@@ -357,12 +357,12 @@ namespace DemoControls
                 {
                     if (_ProgressStyle == ProgressStyle.Continuous)
                     {
-                        float sliderWidth = Convert.ToSingle(_Value) * zoomWidth / 100;
+                        float sliderWidth = _Value * zoomWidth / 100;
                         e.Graphics.FillRectangle(sliderBrush, _DrawMargin - .5F, drawMargin, sliderWidth, zoomHeight);
                     }
                     else if (_ProgressStyle == ProgressStyle.Blocks)
                     {
-                        float blockCount = Convert.ToSingle(zoomWidth) / blockSize;
+                        float blockCount = zoomWidth / blockSize;
                         int sliderValue = Convert.ToInt32(blockCount * _Value / 100);
                         for (int i = 0; i < sliderValue; i++)
                         {
@@ -371,7 +371,7 @@ namespace DemoControls
                     }
                     else if (_ProgressStyle == ProgressStyle.Helical)
                     {
-                        float sliderActualWidth = Convert.ToSingle(_Value) * zoomWidth / 100;
+                        float sliderActualWidth = _Value * zoomWidth / 100;
                         float needWidth = zoomWidth + blockSize;
                         float parallNums = needWidth / blockSize;
                         Bitmap bitmap = new Bitmap(Convert.ToInt32(needWidth), Convert.ToInt32(zoomHeight));
@@ -396,7 +396,7 @@ namespace DemoControls
                     }
                     else if (_ProgressStyle == ProgressStyle.BlocksToContinuous)
                     {
-                        float blockCount = Convert.ToSingle(zoomWidth) / blockSize;
+                        float blockCount = zoomWidth / blockSize;
                         if (_Value <= 50)
                         {
                             int sliderValue = Convert.ToInt32(blockCount * _Value * 2 / 100);
@@ -412,7 +412,7 @@ namespace DemoControls
                             {
                                 e.Graphics.FillRectangle(sliderBrush, i * blockSize + drawMargin, drawMargin, blockSize * 2 / 3, zoomHeight);
                             }
-                            float sliderWidth = Convert.ToSingle((_Value - 50) * 2) * zoomWidth / 100;
+                            float sliderWidth = (_Value - 50) * 2 * zoomWidth / 100;
                             e.Graphics.FillRectangle(sliderBrush, drawMargin, drawMargin, sliderWidth, zoomHeight);
                         }
                     }
@@ -464,7 +464,7 @@ namespace DemoControls
                             else if (L_MarqueeStyle == MarqueeStyle.Reciprocation_Blocks)
                             {
                                 double width = marqueeWidth * (Math.Sin((dMarqueeValue - 90) * Math.PI / 180) + 1) / 2;
-                                float blockCount = Convert.ToSingle(zoomWidth) / blockSize;
+                                float blockCount = zoomWidth / blockSize;
                                 float sliderValue = Convert.ToSingle(width) / blockSize;
                                 for (int i = 0; i < sliderValue; i++)
                                 {
@@ -474,7 +474,7 @@ namespace DemoControls
                             else
                             {
                                 double width = marqueeWidth * (Math.Sin((dMarqueeValue - 90) * Math.PI / 180) + 1) / 2;
-                                float blockCount = Convert.ToSingle(zoomWidth) / blockSize;
+                                float blockCount = zoomWidth / blockSize;
                                 float sliderValue = Convert.ToSingle(width) / blockSize;
                                 if (!bAcrossed)
                                 {
@@ -530,7 +530,7 @@ namespace DemoControls
                             }
                             else if (L_MarqueeStyle == MarqueeStyle.Reciprocation_Blocks)
                             {
-                                float blockCount = Convert.ToSingle(zoomWidth) / blockSize;
+                                float blockCount = zoomWidth / blockSize;
                                 float sliderValue = Convert.ToSingle(dMarqueeValue) / blockSize;
                                 for (int i = 0; i < sliderValue; i++)
                                 {
@@ -539,7 +539,7 @@ namespace DemoControls
                             }
                             else
                             {
-                                float blockCount = Convert.ToSingle(zoomWidth) / blockSize;
+                                float blockCount = zoomWidth / blockSize;
                                 float sliderValue = Convert.ToSingle(dMarqueeValue) / blockSize;
                                 if (!bAcrossed)
                                 {
@@ -918,7 +918,7 @@ namespace DemoControls
         {
             float zoomWidth = Width - _DrawMargin * 2;
             float zoomHeight = Height - _DrawMargin * 2;
-            float swingWidth = Convert.ToSingle(zoomWidth) / 5;
+            float swingWidth = zoomWidth / 5;
             if (_ProgressType != ProgressType.Bar)
             {
                 swingWidth = 72;
