@@ -464,7 +464,6 @@ namespace DemoControls
                             else if (L_MarqueeStyle == MarqueeStyle.Reciprocation_Blocks)
                             {
                                 double width = marqueeWidth * (Math.Sin((dMarqueeValue - 90) * Math.PI / 180) + 1) / 2;
-                                float blockCount = zoomWidth / blockSize;
                                 float sliderValue = Convert.ToSingle(width) / blockSize;
                                 for (int i = 0; i < sliderValue; i++)
                                 {
@@ -530,7 +529,6 @@ namespace DemoControls
                             }
                             else if (L_MarqueeStyle == MarqueeStyle.Reciprocation_Blocks)
                             {
-                                float blockCount = zoomWidth / blockSize;
                                 float sliderValue = Convert.ToSingle(dMarqueeValue) / blockSize;
                                 for (int i = 0; i < sliderValue; i++)
                                 {
@@ -917,7 +915,6 @@ namespace DemoControls
         private void TTimer_Tick(object sender, EventArgs e)
         {
             float zoomWidth = Width - _DrawMargin * 2;
-            float zoomHeight = Height - _DrawMargin * 2;
             float swingWidth = zoomWidth / 5;
             if (_ProgressType != ProgressType.Bar)
             {
