@@ -927,17 +927,17 @@ namespace DemoControls
                 marqueeWidth = zoomWidth + swingWidth;
             else
                 marqueeWidth = zoomWidth;
-            double I = Convert.ToDouble(L_MarqueeTime) / 10;
-            double pulseWidth = 180 / I;
+            double tickCount = Convert.ToDouble(L_MarqueeTime) / tTimer.Interval;
+            double pulseWidth = 180 / tickCount;
             if (L_MarqueeType == MarqueeType.Even)
             {
                 if (_ProgressType == ProgressType.Bar)
                 {
-                    pulseWidth = marqueeWidth / I;
+                    pulseWidth = marqueeWidth / tickCount;
                 }
                 else
                 {
-                    pulseWidth = 360 / I;
+                    pulseWidth = 360 / tickCount;
                 }
             }
             double MarqueeMaxWidth = 180;
