@@ -307,7 +307,7 @@ namespace DemoControls
             float zoomHeight = Height - _DrawMargin * 2;
             float drawMargin = _DrawMargin - .5F;
             if (drawMargin < 0) drawMargin = 0;
-            bool sizeEnabled = _SurroundLineSize > 0;
+            bool surroundLineEnabled = _SurroundLineSize > 0;
             bool shrinkEnabled = _ShrinkSize * 2 < Math.Min(Width, Height);
             float surroundLineSize = _SurroundLineSize;
             RectangleF shrinkRect = new RectangleF(_ShrinkSize, _ShrinkSize, Width - 1 - _ShrinkSize * 2, Height - 1 - _ShrinkSize * 2);
@@ -349,7 +349,7 @@ namespace DemoControls
                 {
                     e.Graphics.FillRectangle(shrinkBrush, shrinkRect);
                 }
-                if (sizeEnabled)
+                if (surroundLineEnabled)
                 {
                     e.Graphics.DrawRectangle(surroundLinePen, surroundLineRect.X, surroundLineRect.Y, surroundLineRect.Width, surroundLineRect.Height);
                 }
@@ -588,7 +588,7 @@ namespace DemoControls
                 {
                     e.Graphics.FillEllipse(shrinkBrush, shrinkRect);
                 }
-                if (sizeEnabled)
+                if (surroundLineEnabled)
                 {
                     e.Graphics.DrawEllipse(surroundLinePen, surroundLineRect.X, surroundLineRect.Y, surroundLineRect.Width, surroundLineRect.Height);
                 }
@@ -747,7 +747,7 @@ namespace DemoControls
                 {
                     e.Graphics.FillEllipse(shrinkBrush, shrinkRect);
                 }
-                if (sizeEnabled)
+                if (surroundLineEnabled)
                 {
                     e.Graphics.DrawEllipse(surroundLinePen, surroundLineRect.X, surroundLineRect.Y, surroundLineRect.Width, surroundLineRect.Height);
                 }
