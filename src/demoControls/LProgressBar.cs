@@ -761,8 +761,8 @@ namespace DemoControls
                 else if (_ProgressStyle == ProgressStyle.Blocks)
                 {
                     float blockCount = 360 / blockSize;
-                    int fillWidth = Convert.ToInt32(blockCount * _Value / 100);
-                    for (int i = 0; i < fillWidth; i++)
+                    int sliderValue = Convert.ToInt32(blockCount * _Value / 100);
+                    for (int i = 0; i < sliderValue; i++)
                     {
                         e.Graphics.FillPie(sliderBrush, drawMargin, drawMargin, zoomWidth, zoomHeight, 270 + i * blockSize, blockSize * 2 / 3 > 359 - i * blockSize ? 359 - i * blockSize : blockSize * 2 / 3);
                     }
@@ -772,16 +772,16 @@ namespace DemoControls
                     float blockCount = 360 / blockSize;
                     if (_Value <= 50)
                     {
-                        int fillWidth = Convert.ToInt32(blockCount * _Value * 2 / 100);
-                        for (int i = 0; i < fillWidth; i++)
+                        int sliderValue = Convert.ToInt32(blockCount * _Value * 2 / 100);
+                        for (int i = 0; i < sliderValue; i++)
                         {
                             e.Graphics.FillPie(sliderBrush, drawMargin, drawMargin, zoomWidth, zoomHeight, 270 + i * blockSize, blockSize * 2 / 3 > 359 - i * blockSize ? 359 - i * blockSize : blockSize * 2 / 3);
                         }
                     }
                     else
                     {
-                        int fillUnWidth = Convert.ToInt32(blockCount * (_Value - 50) * 2 / 100);
-                        for (int i = fillUnWidth; i < Convert.ToInt32(blockCount); i++)
+                        int sliderUnValue = Convert.ToInt32(blockCount * (_Value - 50) * 2 / 100);
+                        for (int i = sliderUnValue; i < Convert.ToInt32(blockCount); i++)
                         {
                             e.Graphics.FillPie(sliderBrush, drawMargin, drawMargin, zoomWidth, zoomHeight, 270 + i * blockSize, blockSize * 2 / 3 > 359 - i * blockSize ? 359 - i * blockSize : blockSize * 2 / 3);
                         }
